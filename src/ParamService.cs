@@ -1,18 +1,13 @@
 using ISevicesLib;
 using Entities;
 using Entities.PrimaryKeys;
-using Entities.MetaEntities;
 using DAOInterfaces;
 using PKNKLog;
 using Monitors;
-using CommonVariables;
 using System;
 using ExceptionTranslator;
-using System.Windows.Forms;
 using DataServices.Base;
-using ProductCodeGenerator;
 using System.Collections.Generic;
-using Common;
 using DAOInterfaces.Transactions;
 
 namespace DataServices

@@ -1,0 +1,11 @@
+using Entities;
+
+namespace DAOInterfaces
+{
+    /// <summary>
+    /// Groups. The generic calls only.
+    /// </summary>
+    public interface IGroupDAO : IGenericDAO<GroupEntity, int>
+    {
+    }
+}

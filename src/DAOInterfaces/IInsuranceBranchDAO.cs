@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Entities;
+
+namespace DAOInterfaces
+{
+    /// <summary>
+    /// Insurance branches.
+    /// </summary>
+    public interface IInsuranceBranchDAO : IGenericDAO<InsuranceBranchEntity, int>
+    {
+        IList<InsuranceBranchEntity> SelectInsuranceBranchByName(string txtName);
+    }
+}

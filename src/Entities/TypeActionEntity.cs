@@ -1,0 +1,11 @@
+namespace Entities
+{
+    /// <summary>
+    /// A kind of action.
+    /// </summary>
+    public class TypeActionEntity
+    {
+        public int Id { get; set; }
+        public string TypeActionName { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+using DataServices.Factories;
+using Xunit;
+
+namespace DataServices.Tests
+{
+    /// <summary>
+    /// Job 1: connect.
+    /// </summary>
+    public class ConnectTests
+    {
+        [Fact]
+        public void ConnectsAndCheckConnectionLeavesTheWorkingConnectionInPlace()
+        {
+            ServiceFactoty factory = new ServiceFactoty();
+            Assert.True(factory.InitDaoFactory(Db.Info()));
+            Assert.False(factory.checkConnection(Db.Info("wrong password")));
+            Assert.True(factory.checkConnection(Db.Info()));
+            Assert.True(factory.CreatePermissionServices().SelectCountCurrentConnection() >= 1);
+        }
+
+        [Fact]
+        public void InitWithAWrongPasswordReportsFalseUntilInitAgain()
+        {
+            ServiceFactoty factory = new ServiceFactoty();
+            Assert.False(factory.InitDaoFactory(Db.Info("wrong password")));
+            Assert.True(factory.InitDaoFactory(Db.Info()));
+        }
+    }
+}
