@@ -14,7 +14,7 @@ namespace DAO
             List<string> ids = new List<string>();
             foreach (string id in moduleIDList.Split(','))
                 ids.Add(id.Trim().Trim('\'').Trim());
-            return Select(false, "ModuleID = ANY(@p0)", ids.ToArray());
+            return Select(false, "ModuleID = ANY(@p0)", (object)ids.ToArray());
         }
     }
 }
