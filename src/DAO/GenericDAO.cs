@@ -85,7 +85,7 @@ namespace DAO
         /// </summary>
         protected static string Contains(string column, int index)
         {
-            return "strpos(lower(" + column + "), lower(@p" + index + ")) > 0";
+            return "strpos(lower(coalesce(" + column + ", '')), lower(@p" + index + ")) > 0";
         }
 
         /// <summary>

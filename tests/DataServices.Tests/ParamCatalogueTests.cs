@@ -98,6 +98,8 @@ namespace DataServices.Tests
             Assert.Equal(medicine.Id, Assert.Single(param.SelectMedicineRecordByName(name.Substring(2).ToUpperInvariant())).Id);
             Assert.Equal(medicine.Id, Assert.Single(param.SearchMedicine(code.Substring(1), name.Substring(3))).Id);
             Assert.Empty(param.SearchMedicine(code, Db.Unique("Other")));
+            // An empty text matches every medicine, one without a code too.
+            param.SaveMedicine(new MedicineEntity { MedicineName = name });
             Assert.Equal(param.SelectAllMedicine().Count, param.SearchMedicine("", "").Count);
 
             medicine.MedicineName = name + "B";
