@@ -89,17 +89,18 @@ namespace DAO
         }
 
         /// <summary>
-        /// Runs work as state says: with no state it joins the open transaction, or runs in one of
-        /// its own that it commits; NoCommitTransaction begins one if none is open and leaves it
-        /// open; NoCommiAndNoBeginTransaction and UseCurrentTransactionHolder join the open one;
+        /// Runs work as state says: with no state it runs in a transaction of its own that it
+        /// commits; NoCommitTransaction begins one and leaves it open; both begin afresh, so a
+        /// transaction that a failed call left open is rolled back, not joined.
+        /// NoCommiAndNoBeginTransaction and UseCurrentTransactionHolder join the open one;
         /// CommitTransaction and Commit join the open one (or begin one), then commit it. When the
         /// work fails, the open transaction is rolled back and the error goes on up.
         /// </summary>
         protected static void Execute(TransactionState? state, Action work)
         {
             TransactionManager manager = TransactionManager.getTransactionManager();
-            bool begin = manager.Transaction == null && state != TransactionState.NoCommiAndNoBeginTransaction
-                && state != TransactionState.UseCurrentTransactionHolder;
+            bool begin = state == null || state == TransactionState.NoCommitTransaction || (manager.Transaction == null
+                && state != TransactionState.NoCommiAndNoBeginTransaction && state != TransactionState.UseCurrentTransactionHolder);
             bool commit = state == TransactionState.CommitTransaction || state == TransactionState.Commit || (state == null && begin);
             try
             {

@@ -19,10 +19,15 @@ namespace DataServices.Tests
         }
 
         [Fact]
-        public void InitWithAWrongPasswordReportsFalseUntilInitAgain()
+        public void InitWithAWrongPasswordOrNoServerReportsFalseUntilInitAgain()
         {
             ServiceFactoty factory = new ServiceFactoty();
             Assert.False(factory.InitDaoFactory(Db.Info("wrong password")));
+            Assert.True(factory.InitDaoFactory(Db.Info()));
+            Entities.Commons.ConnectInfo noServer = Db.Info();
+            noServer.ServerName = "";
+            Assert.False(factory.checkConnection(noServer));
+            Assert.False(factory.InitDaoFactory(noServer));
             Assert.True(factory.InitDaoFactory(Db.Info()));
         }
     }

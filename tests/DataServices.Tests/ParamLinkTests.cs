@@ -148,6 +148,21 @@ namespace DataServices.Tests
         }
 
         [Fact]
+        public void AWriteAfterACallThatFailedInsideItsTransactionIsKept()
+        {
+            ServiceFactoty factory = Db.Connect();
+            IParamServices param = factory.CreateParamServices();
+            ExamineTypeEntity type = new ExamineTypeEntity { ExamineTypeName = Db.Unique("exam") };
+            param.InsertExamineType(type, new List<ExamineType_ParamActEntity>());
+            // Read lazily, it has no link list, so the update fails after its BeginTransaction.
+            Assert.ThrowsAny<Exception>(() => param.UpdateExamineType(param.SelectAllExamineType(true).Single(t => t.Id == type.Id)));
+            SupplierEntity supplier = new SupplierEntity { SupplierName = Db.Unique("sup") };
+            param.InsertSupplier(supplier);
+            param.SaveParamAct(new ParamActEntity { ParamActCode = "act", ParamActName = "act" });
+            Assert.NotNull(param.SelectSupplierById(supplier.Id, true));
+        }
+
+        [Fact]
         public void PrescriptionTemplateIsSavedWithItsMedicinesAndDeletedWithThem()
         {
             ServiceFactoty factory = Db.Connect();

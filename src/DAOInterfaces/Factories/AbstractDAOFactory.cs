@@ -21,9 +21,9 @@ namespace DAOInterfaces.Factories
         {
             if (connection != null)
                 connection.Close();
-            connection = new NpgsqlConnection(ConnectionString(connectInfo));
             try
             {
+                connection = new NpgsqlConnection(ConnectionString(connectInfo));
                 connection.Open();
                 connectionState = true;
             }
@@ -54,17 +54,17 @@ namespace DAOInterfaces.Factories
         /// </summary>
         public bool checkConnection(ConnectInfo connectInfo)
         {
-            using (NpgsqlConnection test = new NpgsqlConnection(ConnectionString(connectInfo)))
+            try
             {
-                try
+                using (NpgsqlConnection test = new NpgsqlConnection(ConnectionString(connectInfo)))
                 {
                     test.Open();
                     return true;
                 }
-                catch (Exception)
-                {
-                    return false;
-                }
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 

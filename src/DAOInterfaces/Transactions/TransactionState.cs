@@ -5,7 +5,7 @@ namespace DAOInterfaces.Transactions
     /// </summary>
     public enum TransactionState
     {
-        /// <summary>Begins a transaction if none is open and leaves it open.</summary>
+        /// <summary>Begins a transaction, rolling back one left open, and leaves it open.</summary>
         NoCommitTransaction,
         /// <summary>Joins the open transaction.</summary>
         NoCommiAndNoBeginTransaction,
