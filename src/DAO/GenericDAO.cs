@@ -101,7 +101,7 @@ namespace DAO
             TransactionManager manager = TransactionManager.getTransactionManager();
             bool begin = state == null || state == TransactionState.NoCommitTransaction || (manager.Transaction == null
                 && state != TransactionState.NoCommiAndNoBeginTransaction && state != TransactionState.UseCurrentTransactionHolder);
-            bool commit = state == TransactionState.CommitTransaction || state == TransactionState.Commit || (state == null && begin);
+            bool commit = state == null || state == TransactionState.CommitTransaction || state == TransactionState.Commit;
             try
             {
                 if (begin) manager.BeginTransaction();
