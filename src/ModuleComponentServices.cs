@@ -122,6 +122,7 @@ namespace DataServices
             }
             catch (Exception e)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 throw e;
             }
 
@@ -339,6 +340,7 @@ namespace DataServices
             }
             catch (Exception e)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 throw e;
             }
 
@@ -386,6 +388,7 @@ namespace DataServices
             }
             catch (Exception e)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 throw e;
             }
         }

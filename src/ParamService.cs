@@ -804,6 +804,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
 
                 log.Error(userName, ex.Message);
                 throw ex;
@@ -840,6 +841,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
 
                 log.Error(userName, ex.Message);
                 throw ex;
@@ -864,6 +866,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
 
                 log.Error(userName, ex.Message);
                 throw ex;
@@ -1242,6 +1245,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 log.Error(userName, ex.Message);
                 throw ex;
             }
@@ -1289,6 +1293,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 log.Error(userName, ex.Message);
                 throw ex;
             }
@@ -1339,6 +1344,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 log.Error(userName, ex.Message);
                 throw ex;
             }
@@ -1377,6 +1383,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 log.Error(userName, ex.Message);
                 throw ex;
             }
@@ -1428,6 +1435,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 log.Error(userName, ex.Message);
                 throw ex;
             }
@@ -2526,6 +2534,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
 
                 log.Error(userName, ex.Message);
                 throw ex;
@@ -2556,6 +2565,7 @@ namespace DataServices
             }
             catch (Exception ex)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
 
                 log.Error(userName, ex.Message);
                 throw ex;

@@ -153,6 +153,7 @@ namespace DataServices
             }
             catch (Exception e)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 throw e;
             }
 
@@ -430,6 +431,7 @@ namespace DataServices
             }
             catch (Exception e)
             {
+                TransactionManager.getTransactionManager().RollbackTransaction();
                 throw e;
             }
         }

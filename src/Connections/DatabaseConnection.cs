@@ -8,6 +8,7 @@ namespace DataServices.Connections
     public class DatabaseConnection
     {
         private static DatabaseConnection handle = null;
+        private static readonly object sync = new object();
         public SqlConnection Connection
         {
             get { return _Connection; }
@@ -34,8 +35,11 @@ namespace DataServices.Connections
         public static DatabaseConnection getDatabaseConnection()
         {
 
-            if (handle == null)
-                handle = new DatabaseConnection();
+            lock (sync)
+            {
+                if (handle == null)
+                    handle = new DatabaseConnection();
+            }
 
             return handle;
         }

@@ -141,6 +141,9 @@ namespace DataServices.Tests
             Assert.Equal(new[] { acts[1].Id, acts[2].Id }, Ids(links, l => l.Id.ParamActID));
             Assert.Equal(new[] { 5, 7 }, Ids(links, l => l.Quantity));
             Assert.Equal(new[] { type.Id }, Ids(param.SelectExamineTypeByName(type.ExamineTypeName.ToUpper()), t => t.Id));
+            // Read lazily, it has no link list, so the update fails after deleting the links.
+            Assert.ThrowsAny<Exception>(() => param.UpdateExamineType(param.SelectAllExamineType(true).Single(t => t.Id == type.Id)));
+            Assert.Equal(2, param.SelectAllExamineType_ParamActByExamineType(type).Count);
 
             param.DeleteExamineType(type);
             Assert.Null(param.SelectExamineTypeById(type.Id));
@@ -193,6 +196,10 @@ namespace DataServices.Tests
             param.DeleteParamPrescription(param.SelectAllParamPrescription(true).Single(p => p.Id == template.Id));
             Assert.Equal(new[] { single.Id }, Ids(param.SearchParamPrescriptionInExamineType(type.Id), p => p.Id));
             Assert.Empty(param.SelectParamPrescription_MedicineByParamPrescriptionID(template.Id));
+            ParamPrescriptionEntity broken = new ParamPrescriptionEntity { ParamPrescriptionCode = code, ParamPrescriptionName = "broken", ExamineType = type };
+            Assert.ThrowsAny<Exception>(() => param.InsertParamPrescriptionWithParamPrescription_MedicineList(broken,
+                new List<ParamPrescription_MedicineEntity> { new ParamPrescription_MedicineEntity { Quantity = 1 } }));
+            Assert.Equal(new[] { single.Id }, Ids(param.SearchParamPrescriptionInExamineType(type.Id), p => p.Id));
         }
 
         [Fact]

@@ -94,6 +94,9 @@ namespace DataServices.Tests
             Additional_User_PermissionEntity extra = new Additional_User_PermissionEntity { AccessLevel = Level("read") };
             extra.Id.UserID = user.Id;
             extra.Id.FunctionID = Functions(1)[0].Id;
+            // Read lazily, the user has no permission list, so the update fails after saving extra.
+            Assert.ThrowsAny<Exception>(() => permissions.UpdateUser(permissions.SelectUserById(user.Id, true), new List<Additional_User_PermissionEntity> { extra }));
+            Assert.Empty(permissions.SelectUserById(user.Id, false).Additional_User_PermissionListByUserID);
             permissions.UpdateUser(stored, new List<Additional_User_PermissionEntity> { extra });
             stored = permissions.SelectUserById(user.Id, false);
             Assert.Equal(extra.Id.FunctionID, Assert.Single(stored.Additional_User_PermissionListByUserID).Id.FunctionID);
@@ -150,6 +153,8 @@ namespace DataServices.Tests
             Assert.ThrowsAny<Exception>(() => modules.InsertGroupWithGroupPermissionList(group, list));
             Assert.DoesNotContain(permissions.SelectAllGroup(true), g => g.GroupName == group.GroupName);
             Assert.DoesNotContain(permissions.SelectAllGroup_Permission(true), p => p.Id.FunctionID == function.Id);
+            Assert.ThrowsAny<Exception>(() => modules.InsertGroupWithGroupPermissionList(group, new List<Group_PermissionEntity> { new Group_PermissionEntity { AccessLevel = level } }));
+            Assert.DoesNotContain(permissions.SelectAllGroup(true), g => g.GroupName == group.GroupName);
         }
 
         [Fact]
