@@ -12,7 +12,7 @@ using Xunit;
 namespace DataServices.Tests
 {
     /// <summary>
-    /// Jobs 2, 21 and 22: the shared SQL Server connection, audit lines, the error log and the
+    /// The shared SQL Server connection, audit lines, the error log and the
     /// translation of key errors.
     /// </summary>
     public class AuditLogTests

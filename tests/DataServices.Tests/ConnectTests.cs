@@ -4,7 +4,7 @@ using Xunit;
 namespace DataServices.Tests
 {
     /// <summary>
-    /// Job 1: connect.
+    /// Connecting.
     /// </summary>
     public class ConnectTests
     {

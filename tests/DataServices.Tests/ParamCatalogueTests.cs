@@ -11,7 +11,7 @@ using Xunit;
 namespace DataServices.Tests
 {
     /// <summary>
-    /// Jobs 10 to 15.
+    /// Configuration, licence key parts, type actions, medicines, catalogues and places.
     /// </summary>
     public class ParamCatalogueTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace DataServices.Tests
 {
     /// <summary>
-    /// Jobs 16 to 20: procedures, suppliers, examination types, prescription templates (each with
+    /// Procedures, suppliers, examination types, prescription templates (each with
     /// its links) and labo expenses.
     /// </summary>
     public class ParamLinkTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace DataServices.Tests
 {
     /// <summary>
-    /// Jobs 3 to 9: log in, users, groups and their permissions, modules and functions, licensed
+    /// Log in, users, groups and their permissions, modules and functions, licensed
     /// modules, additional user permissions and access levels.
     /// </summary>
     public class PermissionTests
