@@ -418,16 +418,16 @@ namespace DataServices
             {
                 IAdditional_User_PermissionDAO addPermissionDAO = Factory.CreateAdditional_User_PermissionDAO();
                 IList<Additional_User_PermissionEntity> listAdditionalPermission = SelectAllAdditional_User_Permission();
-                Boolean flag = false;
+                Boolean isUpdate = false;
                 for (int j = 0; j < listAdditionalPermission.Count; j++)
                 {
                     if ((entity.Id.FunctionID == listAdditionalPermission[j].Id.FunctionID) && (entity.Id.UserID == listAdditionalPermission[j].Id.UserID))
                     {
-                        flag = true;
+                        isUpdate = true;
                         break;
                     }
                 }
-                if (flag) addPermissionDAO.Update(entity);
+                if (isUpdate) addPermissionDAO.Update(entity);
                 else
                     addPermissionDAO.Save(entity);
                 
@@ -443,8 +443,8 @@ namespace DataServices
         {
             try
             {
-                IAccess_LevelDAO acCessLeevelDao = Factory.CreateAccess_LevelDAO();
-                return acCessLeevelDao.SelectAll();
+                IAccess_LevelDAO accessLevelDAO = Factory.CreateAccess_LevelDAO();
+                return accessLevelDAO.SelectAll();
             }
             catch (Exception e)
             {

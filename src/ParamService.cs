@@ -1672,8 +1672,8 @@ namespace DataServices
         {
             try
             {
-                IRecommendedResourcesDAO relativeParamActeDAO = Factory.createRecommendedResourcesDAO();
-                relativeParamActeDAO.Save(entity);
+                IRecommendedResourcesDAO daoRecommendedResources = Factory.createRecommendedResourcesDAO();
+                daoRecommendedResources.Save(entity);
                 Monitors.Monitor.CreateInsertRecommendedResources(entity);
             }
             catch (Exception ex)
@@ -1688,8 +1688,8 @@ namespace DataServices
         {
             try
             {
-                IRecommendedResourcesDAO relativeParamActeDAO = Factory.createRecommendedResourcesDAO();
-                relativeParamActeDAO.Update(entity);
+                IRecommendedResourcesDAO daoRecommendedResources = Factory.createRecommendedResourcesDAO();
+                daoRecommendedResources.Update(entity);
                 Monitors.Monitor.CreateUpdateRecommendedResources(entity);
             }
             catch (Exception ex)
@@ -1731,8 +1731,8 @@ namespace DataServices
         {
             try
             {
-                IRecommendedResourcesDAO relativeParamActeDAO = Factory.createRecommendedResourcesDAO();
-                return relativeParamActeDAO.SelectById(ID);
+                IRecommendedResourcesDAO daoRecommendedResources = Factory.createRecommendedResourcesDAO();
+                return daoRecommendedResources.SelectById(ID);
             }
             catch (Exception ex)
             {
@@ -1746,8 +1746,8 @@ namespace DataServices
         {
             try
             {
-                IRecommendedResourcesDAO relativeParamActeDAO = Factory.createRecommendedResourcesDAO();
-                return relativeParamActeDAO.SelectRecommendedResourcesByName(txtNameSearch);
+                IRecommendedResourcesDAO daoRecommendedResources = Factory.createRecommendedResourcesDAO();
+                return daoRecommendedResources.SelectRecommendedResourcesByName(txtNameSearch);
             }
             catch (Exception ex)
             {
@@ -1900,8 +1900,8 @@ namespace DataServices
         {
             try
             {
-                IDiagnosisDAO daoClinicalRecord = Factory.CreateDiagnosisDAO();
-                return daoClinicalRecord.SelectAll();
+                IDiagnosisDAO daoDiagnosis = Factory.CreateDiagnosisDAO();
+                return daoDiagnosis.SelectAll();
             }
             catch (Exception ex)
             {
@@ -1910,12 +1910,12 @@ namespace DataServices
             }
         }
 
-        public DiagnosisEntity SelectDiagnosisEntityByID(int ClinicalRecordEntityID)
+        public DiagnosisEntity SelectDiagnosisEntityByID(int DiagnosisEntityID)
         {
             try
             {
-                IDiagnosisDAO daoClinicalRecord = Factory.CreateDiagnosisDAO();
-                return daoClinicalRecord.SelectById(ClinicalRecordEntityID);
+                IDiagnosisDAO daoDiagnosis = Factory.CreateDiagnosisDAO();
+                return daoDiagnosis.SelectById(DiagnosisEntityID);
             }
             catch (Exception ex)
             {
@@ -1925,12 +1925,12 @@ namespace DataServices
 
 
         }
-        public IList<DiagnosisEntity> SelectDiagnosisByName(string txtNameSearchClinical)
+        public IList<DiagnosisEntity> SelectDiagnosisByName(string txtNameSearch)
         {
             try
             {
-                IDiagnosisDAO daoClinicalRecord = Factory.CreateDiagnosisDAO();
-                return daoClinicalRecord.SelectDiagnosisByName(txtNameSearchClinical);
+                IDiagnosisDAO daoDiagnosis = Factory.CreateDiagnosisDAO();
+                return daoDiagnosis.SelectDiagnosisByName(txtNameSearch);
             }
             catch (Exception ex)
             {

@@ -139,10 +139,10 @@ namespace DataServices
                 TransactionManager ctx = TransactionManager.getTransactionManager();
                 ctx.BeginTransaction();
                 IUserDAO userDAO = Factory.CreateUserDAO();
-                IAdditional_User_PermissionDAO addignalPermissionDAO = Factory.CreateAdditional_User_PermissionDAO();
+                IAdditional_User_PermissionDAO additionalPermissionDAO = Factory.CreateAdditional_User_PermissionDAO();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    addignalPermissionDAO.Save(list[i], TransactionState.NoCommiAndNoBeginTransaction);
+                    additionalPermissionDAO.Save(list[i], TransactionState.NoCommiAndNoBeginTransaction);
                     // Additional_User_PermissionListByUserID must not be null here, because each
                     // saved permission is added to it.
                     entity.Additional_User_PermissionListByUserID.Add(list[i]);

@@ -115,8 +115,8 @@ namespace ISevicesLib
         void UpdateDiagnosis(DiagnosisEntity entity);
         void DeleteDiagnosis(DiagnosisEntity entity);
         IList<DiagnosisEntity> SelectAllDiagnosisEntity();
-        DiagnosisEntity SelectDiagnosisEntityByID(int ClinicalRecordEntityID);
-        IList<DiagnosisEntity> SelectDiagnosisByName(string txtNameSearchClinical);
+        DiagnosisEntity SelectDiagnosisEntityByID(int DiagnosisEntityID);
+        IList<DiagnosisEntity> SelectDiagnosisByName(string txtNameSearch);
         IList<ExpenseOtherEntity> SelectAllExpenseOtherEntity();
         void InsertExpenseOther(ExpenseOtherEntity entity);
         void UpdateExpenseOther(ExpenseOtherEntity entity);
