@@ -384,7 +384,7 @@ namespace DataServices
                         {
                             continue;
                         }
-                        entity.AccessLevel = (Access_LevelEntity)accessLevelDAO.SelectById(entity.AccessLevel.Id);
+                        entity.AccessLevel = accessLevelDAO.SelectById(entity.AccessLevel.Id);
                     }
                 }
                 return list;
